@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class jointCount : MonoBehaviour {
+
+    public int jointsToBreak = 8;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class sounds : MonoBehaviour {
+
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
