@@ -28,8 +28,8 @@ public void loadGame () {
 	nativeHeight = Screen.currentResolution.height;
 		
 		// At 1920x1080 with a divisor of 1.5, the new size is 1280x720.
-		float newResW = Mathf.Round(nativeWidth / resolutionReduction);
-		float newResH = Mathf.Round(nativeHeight / resolutionReduction);
+		float newResW = Mathf.Round(nativeWidth / savedResolutionReduction);
+		float newResH = Mathf.Round(nativeHeight / savedResolutionReduction);
 		
 		int newResWint = (int)newResW;
 		int newResHint = (int)newResH;

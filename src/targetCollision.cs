@@ -198,7 +198,7 @@ public class targetCollision : MonoBehaviour {
 		
 		// Only these tags count toward the first-hit score. Once the target has touched the
 		// ground, no further hits score.
-		if (col == "bulletStandard" || col == "bulletTwister" || col == "bulletBoomer" || col == "bulletStrongman" || col == "bulletNinja" || col == "bulletSplit" || col == "bulletSplit2" || col == "bulletExplosive")
+		if (col == "bulletStandard" || col == "bulletTwister" || col == "bulletBoomer" || col == "bulletStrongman" || col == "bulletNinja" || col == "bulletSplit" || col == "bulletSplit2" || col == "bulletExploding")
 		{
 			if (hasCollidedGround== false)
 			{

@@ -175,7 +175,7 @@ public class targetCollisionHeavy : MonoBehaviour {
 				col == "bulletNinja" ||
 				col == "bulletSplit" ||
 				col == "bulletSplit2" ||
-				col == "bulletExplosive")
+				col == "bulletExploding")
 		{
 			// Bullets that hit after the target has touched the ground never score. Only the first
 			// bullet hit of a run adds singleHitValue.

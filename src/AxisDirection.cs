@@ -1,0 +1,7 @@
+/// <summary>
+/// The axis lockAxis lets an object travel along.
+/// </summary>
+public enum AxisDirection {
+	Horizontal,
+	Vertical
+}
