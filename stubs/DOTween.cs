@@ -67,13 +67,13 @@ namespace DG.Tweening
         public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
         {
             float from = 0;
-            return Add(new Tweener(), null, duration, () => from = getter(), e => setter(from + (endValue - from) * e));
+            return Add(new Tweener(), null, duration, () => from = getter(), e => setter(e >= 1f ? endValue : from + (endValue - from) * e));
         }
 
         public static Tweener To(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration)
         {
             Vector3 from = Vector3.zero;
-            return Add(new Tweener(), null, duration, () => from = getter(), e => setter(Vector3.LerpUnclamped(from, endValue, e)));
+            return Add(new Tweener(), null, duration, () => from = getter(), e => setter(e >= 1f ? endValue : Vector3.LerpUnclamped(from, endValue, e)));
         }
 
         /// <summary>Kills every tween with this id; with complete, they jump to their end first.</summary>
@@ -143,7 +143,7 @@ namespace DG.Tweening
             return DOTween.Add(new Tweener(), target, duration, () => from = target.localPosition.z, e =>
             {
                 Vector3 p = target.localPosition;
-                p.z = from + (endValue - from) * e;
+                p.z = e >= 1f ? endValue : from + (endValue - from) * e;
                 target.localPosition = p;
             });
         }
@@ -151,7 +151,7 @@ namespace DG.Tweening
         public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)
         {
             float from = 0;
-            return DOTween.Add(new Tweener(), target, duration, () => from = target.alpha, e => target.alpha = from + (endValue - from) * e);
+            return DOTween.Add(new Tweener(), target, duration, () => from = target.alpha, e => target.alpha = e >= 1f ? endValue : from + (endValue - from) * e);
         }
 
         static readonly System.Random shake = new System.Random(7);
