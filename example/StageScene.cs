@@ -56,6 +56,10 @@ public class StageScene
     /// <summary>Builds the scene named "stage{S}_{L}" (the level builder the host hands to Application.LoadLevel).</summary>
     public static void Build(string levelName)
     {
+        if (!levelName.StartsWith("stage"))
+        {
+            return;
+        }
         string[] numbers = levelName.Replace("stage", string.Empty).Split('_');
         var s = new StageScene();
         current = s;

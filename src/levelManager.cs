@@ -56,8 +56,10 @@ public class levelManager : MonoBehaviour {
 	}
 
 	void Start () {
-		// Nothing else starts the clock, so the level starts it as it begins.
-		tManager.startTimer = true;
+		// Nothing else starts the clock, so the level starts it as it begins; the main menu has none.
+		if (tManager != null) {
+			tManager.startTimer = true;
+		}
 	}
 
 	/// <summary>
