@@ -53,6 +53,16 @@ public class StageScene
 
     public static AudioClip Clip(string name) { return new AudioClip(name); }
 
+    /// <summary>The controller's sound manager: noise and music sources, and a clip named after each of its slots.</summary>
+    public static soundManager Sound(GameObject controller)
+    {
+        Add<AudioSource>(controller);
+        Add<AudioSource>(controller);
+        var sound = Add<soundManager>(controller);
+        foreach (var f in typeof(soundManager).GetFields().Where(f => f.FieldType == typeof(AudioClip))) f.SetValue(sound, Clip(f.Name));
+        return sound;
+    }
+
     /// <summary>Builds the scene named "stage{S}_{L}" (the level builder the host hands to Application.LoadLevel).</summary>
     public static void Build(string levelName)
     {
@@ -65,10 +75,7 @@ public class StageScene
         current = s;
         s.controller = Make("gameController", Vector3.zero);
         GameObject gc = s.controller;
-        Add<AudioSource>(gc);
-        Add<AudioSource>(gc);
-        s.sound = Add<soundManager>(gc);
-        foreach (var f in typeof(soundManager).GetFields().Where(f => f.FieldType == typeof(AudioClip))) f.SetValue(s.sound, Clip(f.Name));
+        s.sound = Sound(gc);
         s.level = Add<levelManager>(gc);
         s.level.stageNumber = int.Parse(numbers[0]);
         s.level.levelNumber = int.Parse(numbers[1]);

@@ -20,7 +20,11 @@ public abstract class GameTest : IDisposable
         PlayerPrefs.DeleteAll();
     }
 
-    public void Dispose() { Host.Reset(); }
+    public void Dispose()
+    {
+        Host.Reset();
+        File.Delete(prefs);
+    }
 
     /// <summary>Loads a stage and runs its intro event, so the chamber is loaded.</summary>
     protected static StageScene Stage(string level = "stage1_1", Action<StageScene> setup = null)
@@ -37,6 +41,18 @@ public abstract class GameTest : IDisposable
         var go = new GameObject(name) { tag = tag };
         go.transform.position = position;
         return go;
+    }
+
+    /// <summary>A script made as a scene makes it: its fields set before Awake.</summary>
+    protected static T Inactive<T>(string name, Action<T> setup) where T : MonoBehaviour, new()
+    {
+        GameObject go = Obj(name);
+        go.SetActive(false);
+        go.AddComponent<AudioSource>();
+        T script = go.AddComponent<T>();
+        setup(script);
+        go.SetActive(true);
+        return script;
     }
 
     protected static GameObject Body(string name, Vector3 position, string tag = "Untagged", float size = 0.3f)

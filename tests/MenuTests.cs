@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using GooglePlayGames;
 using UnityEngine;
@@ -23,10 +22,7 @@ public class MenuTests : GameTest
             menu = Obj("menuGUI_home").AddComponent<Animator>();
             Obj("Main Camera", tag: "MainCamera").AddComponent<Camera>().aspect = aspect;
             controller = Obj("gameController");
-            controller.AddComponent<AudioSource>();
-            controller.AddComponent<AudioSource>();
-            sound = controller.AddComponent<soundManager>();
-            foreach (var f in typeof(soundManager).GetFields().Where(f => f.FieldType == typeof(AudioClip))) f.SetValue(sound, StageScene.Clip(f.Name));
+            sound = StageScene.Sound(controller);
             level = controller.AddComponent<levelManager>();
             home = controller.AddComponent<menuControlsMain_home>();
             foreach (var f in typeof(menuControlsMain_home).GetFields().Where(f => f.FieldType == typeof(GameObject))) f.SetValue(home, Obj(f.Name));

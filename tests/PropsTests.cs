@@ -7,17 +7,6 @@ using Xunit;
 /// <summary>Jobs 17 to 26: stage props, helpers and the in-game menu.</summary>
 public class PropsTests : GameTest
 {
-    static T Inactive<T>(string name, System.Action<T> setup) where T : MonoBehaviour, new()
-    {
-        GameObject go = Obj(name);
-        go.SetActive(false);
-        go.AddComponent<AudioSource>();
-        T script = go.AddComponent<T>();
-        setup(script);
-        go.SetActive(true);
-        return script;
-    }
-
     static Animator Anim(string name) { return Obj(name).AddComponent<Animator>(); }
 
     static GameObject Bullet() { return Body("bullet", new Vector3(30, 0, 0), "bulletStandard", 0.05f); }

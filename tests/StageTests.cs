@@ -758,13 +758,10 @@ public class StageTests : GameTest
 
     static T Wall<T>(StageScene s, string name) where T : MonoBehaviour, new()
     {
-        GameObject go = Obj(name);
-        go.SetActive(false);
-        go.AddComponent<AudioSource>();
-        T wall = go.AddComponent<T>();
-        foreach (var f in typeof(T).GetFields().Where(f => f.FieldType == typeof(Transform))) f.SetValue(wall, s.effectPrefab);
-        go.SetActive(true);
-        return wall;
+        return Inactive<T>(name, wall =>
+        {
+            foreach (var f in typeof(T).GetFields().Where(f => f.FieldType == typeof(Transform))) f.SetValue(wall, s.effectPrefab);
+        });
     }
 
     static void Strike(Component wall, GameObject bullet, Vector3 point)
