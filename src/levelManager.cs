@@ -129,8 +129,11 @@ public class levelManager : MonoBehaviour {
 		return "none";
 	}
 
+	// Worst to best; a rating not here (nothing saved) ranks below them all.
+	static readonly string[] ratings = { "failed", "none", "bronze", "silver", "gold" };
+
 	static int rank (string rating) {
-		return System.Array.IndexOf(new string[] { "failed", "none", "bronze", "silver", "gold" }, rating);
+		return System.Array.IndexOf(ratings, rating);
 	}
 
 	void saveRating (bool lost) {
@@ -148,17 +151,12 @@ public class levelManager : MonoBehaviour {
 			}
 		}
 		// A tier is earned when every level of the stage holds at least that rating.
-		string[] tiers = { "bronze", "silver", "gold" };
-		foreach (string tier in tiers) {
-			bool allLevels = true;
-			for (int level = 1; level <= 12; level++) {
-				if (rank(PlayerPrefs.GetString("stage" + stageNumber + "_" + level + "star")) < rank(tier)) {
-					allLevels = false;
-				}
-			}
-			if (allLevels) {
-				PlayerPrefs.SetString("stage" + stageNumber + tier + "Ultimate", "yes");
-			}
+		int lowest = rank("gold");
+		for (int level = 1; level <= 12; level++) {
+			lowest = System.Math.Min(lowest, rank(PlayerPrefs.GetString("stage" + stageNumber + "_" + level + "star")));
+		}
+		for (int tier = rank("bronze"); tier <= lowest; tier++) {
+			PlayerPrefs.SetString("stage" + stageNumber + ratings[tier] + "Ultimate", "yes");
 		}
 		PlayerPrefs.Save();
 	}
