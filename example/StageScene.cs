@@ -88,6 +88,7 @@ public class StageScene
         s.score.scoreText = Label("scoreText");
         s.score.tinText = s.level.tinText;
         s.score.groundHitValue = 250;
+        s.score.scoreComplete = Clip("scoreComplete");
         s.characters = Add<bulletCharacters>(gc);
         s.bulletTime = Add<bulletTime>(gc);
         s.bullets = Add<bulletManager>(gc);
@@ -133,8 +134,8 @@ public class StageScene
 
         // Effects and bullets are prefabs, outside the scene.
         s.effectPrefab = Host.MakePrefab(Make("shotEffect", Vector3.zero)).transform;
-        s.bulletPrefab = BulletPrefab("bulletStandard", "bulletPath");
-        s.splitPrefab = BulletPrefab("bulletSplit", "bulletPath", "bulletPath2");
+        s.bulletPrefab = BulletPrefab(new[] { "bulletStandard" }, "bulletPath");
+        s.splitPrefab = BulletPrefab(new[] { "bulletSplit", "bulletSplit2" }, "bulletPath", "bulletPath2");
 
         // The chamber: six markers round the holder, and the button prefab that fills them.
         s.chamber = Make("chamber", new Vector3(100, 100, 0));
@@ -213,12 +214,17 @@ public class StageScene
         configure?.Invoke(s);
     }
 
-    static GameObject BulletPrefab(string tag, params string[] paths)
+    /// <summary>A bullet with one tag carries it itself; a split bullet carries its halves as children.</summary>
+    static GameObject BulletPrefab(string[] tags, params string[] paths)
     {
         GameObject bullet = Make("bullet", Vector3.zero);
-        bullet.tag = tag;
-        Add<Rigidbody>(bullet).useGravity = false;
-        Add<BoxCollider>(bullet).size = new Vector3(0.05f, 0.05f, 0.1f);
+        foreach (string tag in tags)
+        {
+            GameObject part = tags.Length > 1 ? Make(tag, Vector3.zero, bullet.transform) : bullet;
+            part.tag = tag;
+            Add<Rigidbody>(part).useGravity = false;
+            Add<BoxCollider>(part).size = new Vector3(0.05f, 0.05f, 0.1f);
+        }
         foreach (string path in paths)
         {
             GameObject p = Make(path, Vector3.zero, bullet.transform);

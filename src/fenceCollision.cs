@@ -192,8 +192,8 @@ public class fenceCollision : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The blast uses the explodeRadius and explodePower fields; the expRad and expPow arguments
-	/// are not read.
+	/// The blast uses the explodeRadius field and the expPow it is given; the expRad argument is
+	/// not read.
 	/// </summary>
 	void explodeTarget(float expRad, float expPow, Quaternion rot, Vector3 pos ) {
 		GetComponent<AudioSource>().PlayOneShot(explosionGood);
@@ -207,9 +207,7 @@ public class fenceCollision : MonoBehaviour {
 			sloMoMultiplier = 1;
 		}
 		
-		// The scaled power is stored back in the field, so it carries over to the next blast on
-		// this object.
-		explodePower *= sloMoMultiplier;
+		expPow *= sloMoMultiplier;
 		
 		
 		Vector3 explodingForce = pos;
@@ -218,7 +216,7 @@ public class fenceCollision : MonoBehaviour {
 		foreach(Collider hit in colliders)
 		{
 			if (hit && hit.GetComponent<Rigidbody>())
-				hit.GetComponent<Rigidbody>().AddExplosionForce(explodePower, explodingForce, explodeRadius, explodeUpwards);
+				hit.GetComponent<Rigidbody>().AddExplosionForce(expPow, explodingForce, explodeRadius, explodeUpwards);
 		}
 	}
 	

@@ -70,14 +70,14 @@ public class gameQualitySettings : MonoBehaviour {
 		PlayerPrefs.Save ();
 	}
 	/// <summary>
-	/// dustStorm and background are only found elsewhere, so on a fresh scene only the truck is
-	/// hidden here.
+	/// Hides the dust storm and the truck found by name; background is only found elsewhere.
 	/// </summary>
 	public void lowQuality(){
 		QualitySettings.SetQualityLevel (0);
 		PlayerPrefs.SetFloat ("screenResReduction", resolutionReductionLow);
 		PlayerPrefs.Save ();
 		truck = GameObject.Find ("truckMain");
+		dustStorm = GameObject.Find ("Dust Storm");
 		if (dustStorm != null) {
 			dustStorm.SetActive (false);
 		}

@@ -138,7 +138,6 @@ public class groundCollision : MonoBehaviour {
 	
 	/// <summary>
 	/// The sphere uses explodeRadius to find bodies, but the force falls off over canExplodeRadius.
-	/// The slow-motion factor is stored back in explodePower, so it builds up across blasts.
 	/// </summary>
 	void explodeTarget(float expRad, float expPow, Quaternion rot, Vector3 pos ) {
 		GetComponent<AudioSource>().PlayOneShot(explosionGood);
@@ -151,7 +150,7 @@ public class groundCollision : MonoBehaviour {
 			sloMoMultiplier = 1;
 		}
 		
-		explodePower *= sloMoMultiplier;
+		expPow *= sloMoMultiplier;
 
 		Vector3 explodingForce = pos;
 		Collider[] colliders = Physics.OverlapSphere(explodingForce, explodeRadius);
@@ -159,7 +158,7 @@ public class groundCollision : MonoBehaviour {
 		foreach(Collider hit in colliders)
 		{
 			if (hit && hit.GetComponent<Rigidbody>())
-				hit.GetComponent<Rigidbody>().AddExplosionForce(explodePower, explodingForce, canExplodeRadius, explodeUpwards);
+				hit.GetComponent<Rigidbody>().AddExplosionForce(expPow, explodingForce, canExplodeRadius, explodeUpwards);
 		}
 	}
 }

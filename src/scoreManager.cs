@@ -6,8 +6,8 @@ public class scoreManager : MonoBehaviour {
 	public Text scoreText;
 	public Text tinText;
 	/// <summary>
-	/// The static score is cleared in Awake and never added to here, so the completion sound below
-	/// only plays if other code sets it above zero.
+	/// The static score is cleared in Awake and raised by addScore; the completion sound below
+	/// plays once it is above zero.
 	/// </summary>
 	public static int score;
 	private levelManager lManager;
@@ -50,12 +50,13 @@ public class scoreManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The parameter hides the static score; only overallScore changes here.
+	/// The parameter hides the static score, so that is raised by its class name.
 	/// </summary>
 	public void addScore(int score)
 	{
 		Debug.Log("score added");
 		overallScore = overallScore + score;
+		scoreManager.score += score;
 		lManager.tinText.text = (lManager.tinsRemaining + lManager.explodeTinsRemaining).ToString ();
 		// A zero count of plain and explosive tins together sends the level manager to check
 		// whether things have stopped moving.

@@ -295,8 +295,7 @@ public class soundManager : MonoBehaviour {
 	public void toggleSound()
 	{
 		print ("togglesound");
-		// This reads with no default, so a missing key counts as 0 and turns sound on.
-		int playSounds = PlayerPrefs.GetInt ("playSounds");
+		int playSounds = PlayerPrefs.GetInt ("playSounds",1);
 		if (playSounds == 0) 
 		{
 			gameSoundsOn = true;
@@ -334,7 +333,7 @@ public class soundManager : MonoBehaviour {
 	public void toggleSoundIngame()
 	{
 		print ("togglesound");
-		int playSounds = PlayerPrefs.GetInt ("playSounds");
+		int playSounds = PlayerPrefs.GetInt ("playSounds",1);
 		if (playSounds == 0) 
 		{
 			gameSoundsOn = true;

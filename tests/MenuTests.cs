@@ -202,6 +202,7 @@ public class MenuTests : GameTest
         Menu(setup: () =>
         {
             truck = Obj("truckMain");
+            Obj("Dust Storm");
             quality = Obj("quality").AddComponent<gameQualitySettings>();
             quality.mainMenu = true;
             quality.setQualityToggle = Obj("toggles").AddComponent<toggleValue>();
@@ -213,6 +214,7 @@ public class MenuTests : GameTest
         Assert.True(quality.setQualityToggle.togLow.isOn && !quality.setQualityToggle.togHigh.isOn);
         Assert.Equal(0, QualitySettings.GetQualityLevel());
         Assert.False(truck.activeSelf);
+        Assert.Null(GameObject.Find("Dust Storm"));
         Assert.Equal(2f, PlayerPrefs.GetFloat("screenResReduction"));
         quality.highQualityToggle();
         Assert.Equal(0, QualitySettings.GetQualityLevel());
@@ -246,7 +248,6 @@ public class MenuTests : GameTest
     [Fact]
     public void SoundGuideInstructionAndStageSettingsRoundTrip()
     {
-        PlayerPrefs.SetInt("playSounds", 1);
         GameObject mute = null;
         Menu(setup: () => mute = Obj("soundOffIcon"));
         sound.soundToggle = mute;

@@ -391,16 +391,20 @@ public class StageTests : GameTest
     public void TheShownScoreClimbsTwoAFrameAndFallsFive()
     {
         StageScene s = Stage();
-        s.score.overallScore = 100;
+        s.score.addScore(100);
         Host.Frame();
         Assert.Equal("2", s.score.scoreText.text);
         Host.Frames(49);
         Assert.Equal("100", s.score.scoreText.text);
+        Assert.False(Played("scoreComplete"));
+        Host.Frame();
+        Assert.True(Played("scoreComplete"));
         s.score.deductScore(50);
         Host.Frame();
         Assert.Equal("95", s.score.scoreText.text);
         Host.Frames(20);
         Assert.Equal("50", s.score.scoreText.text);
+        Assert.Single(Host.clipsPlayed, c => c.name == "scoreComplete");
     }
 
     // Job 9
@@ -789,6 +793,10 @@ public class StageTests : GameTest
         s.bulletTime.BulSpeedCurrent = 0.5f;
         Strike(ground, Body("boom2", new Vector3(5, 0, 0), "bulletExploding"), Vector3.zero);
         Assert.Equal(normal * 5, tin.GetComponent<Rigidbody>().velocity.magnitude, 3);
+        tin.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        s.bulletTime.BulSpeedCurrent = s.bulletTime.BulSpeedBase;
+        Strike(ground, Body("boom3", new Vector3(5, 0, 0), "bulletExploding"), Vector3.zero);
+        Assert.Equal(normal, tin.GetComponent<Rigidbody>().velocity.magnitude, 3);
         Vector3 camRest = s.shake.targetCamera.transform.localPosition;
         Host.Frames(2);
         Assert.NotEqual(camRest, s.shake.targetCamera.transform.localPosition);
@@ -804,9 +812,8 @@ public class StageTests : GameTest
         StageScene s = Stage();
         var fence = Wall<fenceCollision>(s, "fence");
         Host.Frame();
-        GameObject pair = Obj("splitPair");
-        GameObject split = Body("split", Vector3.zero, "bulletSplit");
-        split.transform.parent = pair.transform;
+        GameObject pair = s.Press(0, 4);
+        GameObject split = GameObject.Find("bullet0/bulletSplit");
         Strike(fence, split, Vector3.zero);
         s.characters.ninjaKillBullet = false;
         GameObject ninja = Body("ninja", Vector3.zero, "bulletNinja");
@@ -817,9 +824,14 @@ public class StageTests : GameTest
         s.characters.ninjaKillBullet = true;
         Strike(fence, ninja, Vector3.zero);
         GameObject tin = Body("nearTin", new Vector3(0, 0, 0.1f), "tin");
+        s.bulletTime.BulSpeedCurrent = 0.5f;
         Strike(fence, Body("boom", new Vector3(5, 0, 0), "bulletExploding"), Vector3.zero);
         Host.Frame();
         Assert.True(ninja == null);
-        Assert.True(tin.GetComponent<Rigidbody>().velocity.z > 0);
+        float slow = tin.GetComponent<Rigidbody>().velocity.z;
+        tin.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        s.bulletTime.BulSpeedCurrent = s.bulletTime.BulSpeedBase;
+        Strike(fence, Body("boom2", new Vector3(5, 0, 0), "bulletExploding"), Vector3.zero);
+        Assert.Equal(slow, tin.GetComponent<Rigidbody>().velocity.z * 5, 3);
     }
 }

@@ -116,11 +116,11 @@ namespace UnityEngine
         /// <summary>Pushes away from the blast, fading to nothing at radius; upwards lowers the blast's centre.</summary>
         public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier = 0f, ForceMode mode = ForceMode.Force)
         {
-            Vector3 centre = explosionPosition - Vector3.up * upwardsModifier;
-            Vector3 dir = transform.position - centre;
+            Vector3 dir = transform.position - (explosionPosition - Vector3.up * upwardsModifier);
             float dist = dir.magnitude;
-            if (explosionRadius > 0 && Vector3.Distance(transform.position, explosionPosition) > explosionRadius) return;
-            float falloff = explosionRadius > 0 ? 1f - Mathf.Clamp01(dist / explosionRadius) : 1f;
+            float reach = Vector3.Distance(transform.position, explosionPosition);
+            if (explosionRadius > 0 && reach > explosionRadius) return;
+            float falloff = explosionRadius > 0 ? 1f - Mathf.Clamp01(reach / explosionRadius) : 1f;
             AddForce((dist > 1e-5f ? dir / dist : Vector3.up) * explosionForce * falloff, mode);
         }
     }

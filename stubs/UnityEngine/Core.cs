@@ -267,7 +267,8 @@ namespace UnityEngine
         [NonSerialized] internal Transform parentT;
         [NonSerialized] internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
-        public Quaternion localRotation = Quaternion.identity;
+        Quaternion localRot = Quaternion.identity;
+        public Quaternion localRotation { get { return localRot; } set { localRot = Quaternion.Normalize(value); } }
         public Vector3 localScale = Vector3.one;
 
         public Transform parent
@@ -712,6 +713,12 @@ namespace UnityEngine
             {
                 var copy = (Array)arr.Clone();
                 for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(copy.GetValue(i), map), i);
+                return copy;
+            }
+            if (value is IDictionary dict && value.GetType().IsGenericType)
+            {
+                var copy = (IDictionary)Activator.CreateInstance(value.GetType());
+                foreach (DictionaryEntry e in dict) copy.Add(e.Key, Remap(e.Value, map));
                 return copy;
             }
             if (value is IList list && value.GetType().IsGenericType)
