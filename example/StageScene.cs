@@ -49,6 +49,16 @@ public class StageScene
         return go;
     }
 
+    /// <summary>A tagged body that the host moves itself: no gravity, and a box collider of the given size.</summary>
+    public static GameObject Body(string name, Vector3 position, string tag, Vector3 size, Transform parent = null)
+    {
+        GameObject go = Make(name, position, parent);
+        go.tag = tag;
+        Add<Rigidbody>(go).useGravity = false;
+        Add<BoxCollider>(go).size = size;
+        return go;
+    }
+
     static Text Label(string name) { return Add<Text>(Make(name, Vector3.zero)); }
 
     public static AudioClip Clip(string name) { return new AudioClip(name); }
@@ -134,8 +144,13 @@ public class StageScene
 
         // Effects and bullets are prefabs, outside the scene.
         s.effectPrefab = Host.MakePrefab(Make("shotEffect", Vector3.zero)).transform;
-        s.bulletPrefab = BulletPrefab(new[] { "bulletStandard" }, "bulletPath");
-        s.splitPrefab = BulletPrefab(new[] { "bulletSplit", "bulletSplit2" }, "bulletPath", "bulletPath2");
+        Vector3 bulletSize = new Vector3(0.05f, 0.05f, 0.1f);
+        s.bulletPrefab = BulletPrefab(Body("bullet", Vector3.zero, "bulletStandard", bulletSize), "bulletPath");
+        // A split bullet carries its two halves, which the scripts remove through it.
+        GameObject split = Make("bullet", Vector3.zero);
+        Body("bulletSplit", Vector3.zero, "bulletSplit", bulletSize, split.transform);
+        Body("bulletSplit2", Vector3.zero, "bulletSplit2", bulletSize, split.transform);
+        s.splitPrefab = BulletPrefab(split, "bulletPath", "bulletPath2");
 
         // The chamber: six markers round the holder, and the button prefab that fills them.
         s.chamber = Make("chamber", new Vector3(100, 100, 0));
@@ -192,14 +207,10 @@ public class StageScene
         s.tins = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
-            GameObject tin = Make("tincan", new Vector3(i - 1, 1, 9.15f));
-            tin.tag = "tin";
+            GameObject tin = Body("tincan", new Vector3(i - 1, 1, 9.15f), "tin", new Vector3(0.3f, 0.3f, 0.3f));
             tin.layer = 9;
-            var body = Add<Rigidbody>(tin);
-            body.useGravity = false;
-            Add<BoxCollider>(tin).size = new Vector3(0.3f, 0.3f, 0.3f);
             var target = Add<targetCollision>(tin);
-            target.tinRigidBody = body;
+            target.tinRigidBody = tin.GetComponent<Rigidbody>();
             target.shotPrefab = target.smokePrefab = target.explosionPrefab = target.ninjaSmokePrefab = s.effectPrefab;
             target.targethit1 = target.targethit2 = target.targethit3 = Clip("targethit");
             target.peown1 = target.peown2 = target.peown3 = Clip("peown");
@@ -214,17 +225,9 @@ public class StageScene
         configure?.Invoke(s);
     }
 
-    /// <summary>A bullet with one tag carries it itself; a split bullet carries its halves as children.</summary>
-    static GameObject BulletPrefab(string[] tags, params string[] paths)
+    /// <summary>The bullet, given its paths, kept as a prefab.</summary>
+    static GameObject BulletPrefab(GameObject bullet, params string[] paths)
     {
-        GameObject bullet = Make("bullet", Vector3.zero);
-        foreach (string tag in tags)
-        {
-            GameObject part = tags.Length > 1 ? Make(tag, Vector3.zero, bullet.transform) : bullet;
-            part.tag = tag;
-            Add<Rigidbody>(part).useGravity = false;
-            Add<BoxCollider>(part).size = new Vector3(0.05f, 0.05f, 0.1f);
-        }
         foreach (string path in paths)
         {
             GameObject p = Make(path, Vector3.zero, bullet.transform);

@@ -57,10 +57,7 @@ public abstract class GameTest : IDisposable
 
     protected static GameObject Body(string name, Vector3 position, string tag = "Untagged", float size = 0.3f)
     {
-        GameObject go = Obj(name, position, tag);
-        go.AddComponent<Rigidbody>().useGravity = false;
-        go.AddComponent<BoxCollider>().size = Vector3.one * size;
-        return go;
+        return StageScene.Body(name, position, tag, Vector3.one * size);
     }
 
     /// <summary>A path of objects "a/b/c" made in the scene; the last one is returned.</summary>
