@@ -11,13 +11,19 @@ public class spinSensor : MonoBehaviour {
 
 	private Quaternion lastRot;
 	
+	void Start () {
+		lastRot = spinningObject.rotation;
+	}
+	
 	// Update is called once per frame
 	void Update () {
 	
-		// This compares the quaternion z parts, not an angle in degrees.
-		if (spinningObject.rotation.z != lastRot.z) {
+		// The turn about z since the last frame, in degrees from -180 to 180, so passing the 180
+		// degree point or a quaternion's flipped sign doesn't turn it around.
+		float turn = Mathf.DeltaAngle (lastRot.eulerAngles.z, spinningObject.eulerAngles.z);
+		if (turn != 0) {
 		
-			if (spinningObject.rotation.z - lastRot.z >= 0) {
+			if (turn >= 0) {
 		
 				print ("object is rotating CW");
 				spinGraphic.AddTorque(25f);
@@ -26,9 +32,9 @@ public class spinSensor : MonoBehaviour {
 				
 			}
 			
-				if (spinningObject.rotation.z != lastRot.z) {
+				if (turn != 0) {
 				
-					if (spinningObject.rotation.z - lastRot.z <= 0) {
+					if (turn <= 0) {
 					
 						print ("object is rotating ACW");
 						// Only a changed value can reach here, so a difference of exactly zero

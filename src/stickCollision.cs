@@ -167,7 +167,7 @@ public class stickCollision : MonoBehaviour {
 			this.GetComponent<AudioSource>().PlayOneShot(spinUp1);
 		}
 		
-		if(sequence[0].Equals("collider05") && sequence[1].Equals ("collider08"))
+		if(sequence[0].Equals("collider09") && sequence[1].Equals ("collider08"))
 		{
 			spinSpeed = spinSpeed - spinSpeedDefault;
 			this.GetComponent<AudioSource>().PlayOneShot(spinUp1);
@@ -205,9 +205,9 @@ public class stickCollision : MonoBehaviour {
 		}
 		Debug.Log ("Spin speed is " + spinSpeed);
 		// Example: a spin of 4 gives a side force of 2, an upward force of 1 and a spin force of
-		// -400.
+		// -400. The upward force follows the size of the spin, so it is never negative.
 		bCharacters.sideForceTwister = spinSpeed/2;
-		bCharacters.upwardForceTwister = spinSpeed/4;
+		bCharacters.upwardForceTwister = Mathf.Abs(spinSpeed)/4;
 		bCharacters.spinForceTwister = spinSpeed * 100 * -1;
 	}
 
@@ -219,8 +219,8 @@ public class stickCollision : MonoBehaviour {
 		}
 		Debug.Log ("Spin speed here is " + spinSpeed);
 		bCharacters.sideForceTwister = spinSpeed/2;
-		// Turning the sign keeps the upward force positive while the spin is negative.
-		bCharacters.upwardForceTwister = (spinSpeed*-1)/4;
+		// The size of the spin keeps the upward force positive whichever way the spin points.
+		bCharacters.upwardForceTwister = Mathf.Abs(spinSpeed)/4;
 		bCharacters.spinForceTwister = spinSpeed * 100 * -1;
 	}
 

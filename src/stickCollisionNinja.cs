@@ -74,9 +74,9 @@ public class stickCollisionNinja : MonoBehaviour
             // Kill is the default; only the fastest bands below set it false.
             bCharacters.ninjaKillBullet = true;
             Vector3 colTemp = twistChar.size;
-            // Bounds are strict, so exactly -2, -5, 2 or 5 match no band and leave the box size
-            // and kill flag as set above.
-            if (spinSpeed < -2f && spinSpeed > -5f)
+            // Exactly -2 or 2 matches no band and leaves the box size and kill flag as set above;
+            // exactly -5 or 5 falls in the slower band.
+            if (spinSpeed < -2f && spinSpeed >= -5f)
             {
 
                 bCharacters.ninjaKillBullet = true;
@@ -100,7 +100,7 @@ public class stickCollisionNinja : MonoBehaviour
             }
             // Separate if, not else-if: at most one horizontal and one vertical band can match
             // since spinSpeed has one sign.
-            if (spinSpeed > 2f && spinSpeed < 5f)
+            if (spinSpeed > 2f && spinSpeed <= 5f)
             {
 
                 bCharacters.ninjaKillBullet = true;
@@ -237,7 +237,7 @@ public class stickCollisionNinja : MonoBehaviour
         Debug.Log("Spin speed is " + spinSpeed);
 
         bCharacters.sideForceTwister = spinSpeed / 2;
-        bCharacters.upwardForceTwister = spinSpeed / 4;
+        bCharacters.upwardForceTwister = Mathf.Abs(spinSpeed) / 4;
         // Spin force has the opposite sign to spinSpeed, 100 per unit, e.g. 3 gives -300.
         bCharacters.spinForceTwister = (spinSpeed * 100) * -1;
     }
@@ -251,8 +251,8 @@ public class stickCollisionNinja : MonoBehaviour
 
         Debug.Log("Spin speed here is " + spinSpeed);
         bCharacters.sideForceTwister = spinSpeed / 2;
-        // Negating here keeps upward force positive for negative speeds, e.g. -4 gives 1.
-        bCharacters.upwardForceTwister = (spinSpeed * -1) / 4;
+        // The size of the speed keeps upward force positive either way, e.g. -4 or 4 gives 1.
+        bCharacters.upwardForceTwister = Mathf.Abs(spinSpeed) / 4;
         bCharacters.spinForceTwister = (spinSpeed * 100) * -1;
     }
 }

@@ -171,6 +171,13 @@ public class targetCollision : MonoBehaviour {
 			// blow up.
 			this.gameObject.SetActive(true);			
 			this.gameObject.name = nameOfThis;
+			
+			// A new round starts unhit, off the ground and at rest.
+			hasCollidedGround = false;
+			bulletHasHit = 0;
+			hasRan = 0;
+			GetComponent<Rigidbody>().velocity = Vector3.zero;
+			GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		
 		}
 	}
@@ -332,8 +339,8 @@ public class targetCollision : MonoBehaviour {
 			// Twister force is split: the side and up parts are divided down by the reduction
 			// factors, while the z component of the spin vector carries the twist. For example, a
 			// side total of 8 with a reduction of 4 gives 2.
-			tempUpT.x = (tempUpT.x + bCharacters.sideForceTwister + sideForce) / spinPowerReduction;
-			tempUpT.y = (tempUpT.y + bCharacters.upwardForceTwister + upForce) / spinSidePowerReduction;
+			tempUpT.x = (tempUpT.x + bCharacters.sideForceTwister + sideForce) / spinSidePowerReduction;
+			tempUpT.y = (tempUpT.y + bCharacters.upwardForceTwister + upForce) / spinPowerReduction;
 			tempUpT.z += bCharacters.backwardForceTwister + backForce;
 			
 			tempSpT.z += bCharacters.spinForceTwister + spinForce;
@@ -814,14 +821,13 @@ public class targetCollision : MonoBehaviour {
 		
 		
 		// The same slow-motion scaling as targetForcePoint, but using compensateExplosive. The
-		// result is multiplied into the field itself, so the stored explosivePower changes with
-		// every call.
+		// scaled power is kept for this blast only; the stored explosivePower stays as set.
 		float slowTweakForce = (bTime.BulSpeedBase - bTime.BulSpeedCurrent) * compensateExplosive;
 		if (slowTweakForce < 1.0f)
 		{
 			slowTweakForce = 1.0f;
 		}
-		explosivePower *= slowTweakForce;
+		float blastPower = explosivePower * slowTweakForce;
 	
 	
 		Vector3 explodePos = transform.position;
@@ -836,7 +842,7 @@ public class targetCollision : MonoBehaviour {
 			// unparented, so it flies free of whatever holds it.
 			if(hit && hit.GetComponent<Rigidbody>() && hit.name != "targetSpot")
 			{
-				hit.GetComponent<Rigidbody>().AddExplosionForce(explosivePower, explodePos, explosiveRadius, explosiveUpwards);
+				hit.GetComponent<Rigidbody>().AddExplosionForce(blastPower, explodePos, explosiveRadius, explosiveUpwards);
 				hit.GetComponent<Transform>().parent = null;
 				
 			}
@@ -866,7 +872,7 @@ public class targetCollision : MonoBehaviour {
 		{
 			slowTweakForce = 1.0f;
 		}
-		explosivePower *= slowTweakForce;
+		float blastPower = explosivePower * slowTweakForce;
 	
 	
 		Vector3 explodePos = transform.position;
@@ -877,7 +883,7 @@ public class targetCollision : MonoBehaviour {
 		{
 			if(hit && hit.GetComponent<Rigidbody>())
 			{
-				hit.GetComponent<Rigidbody>().AddExplosionForce(explosivePower, explodePos, explosiveRadius, explosiveUpwards);
+				hit.GetComponent<Rigidbody>().AddExplosionForce(blastPower, explodePos, explosiveRadius, explosiveUpwards);
 				
 			}
 		}

@@ -145,6 +145,12 @@ public class targetCollisionHeavy : MonoBehaviour {
 			// Reactivation is needed because the explosive paths switch this object off.
 			gameObject.SetActive(true);
 			gameObject.name = nameOfThis;
+			// A new round starts unhit, off the ground and at rest.
+			hasCollidedGround = false;
+			bulletHasHit = 0;
+			hasRan = 0;
+			GetComponent<Rigidbody>().velocity = Vector3.zero;
+			GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
 	}
 	
@@ -154,8 +160,8 @@ public class targetCollisionHeavy : MonoBehaviour {
 		// if colliding with the ground
 		if(col == "ground" && !hasCollidedGround)
 		{
-			// This flag is never cleared in this class, not even by resetTin, so once the target
-			// has grounded, later hits don't score.
+			// Only resetTin clears this flag, so once the target has grounded, later hits don't
+			// score until the next round.
 			hasCollidedGround = true;
 		}
 		
@@ -393,8 +399,8 @@ public class targetCollisionHeavy : MonoBehaviour {
 			// add the force.
 			targetForcePoint(normal, spinNormal, pos);
 			
-			// hasRan is never reset, so split bullets can trigger the explosion only once in this
-			// component's lifetime. The force and sound still apply on every split hit.
+			// hasRan is cleared only by resetTin, so split bullets can trigger the explosion once a
+			// round. The force and sound still apply on every split hit.
 			if(hasRan < 1)
 			{
 				if(explosive == true)
@@ -855,7 +861,7 @@ public class targetCollisionHeavy : MonoBehaviour {
     	{
     		tinCompensatedBulletSpeed = 1;
     	}
-    		explosivePower = explosivePower * tinCompensatedBulletSpeed;
+    		float blastPower = explosivePower * tinCompensatedBulletSpeed;
     	
     	Vector3 explosionPos = transform.position;
         // The sphere that gathers bodies uses CanExplodeRadius, while AddExplosionForce falls off
@@ -866,7 +872,7 @@ public class targetCollisionHeavy : MonoBehaviour {
         {
             if (hit && hit.GetComponent<Rigidbody>())
                 hit.GetComponent<Rigidbody>().
-                AddExplosionForce(explosivePower, explosionPos, explosiveRadius, explosiveUpwards);
+                AddExplosionForce(blastPower, explosionPos, explosiveRadius, explosiveUpwards);
         }
         
     }
@@ -893,7 +899,7 @@ public class targetCollisionHeavy : MonoBehaviour {
     	{
     		tinCompensatedBulletSpeed = 1;
     	}
-    		explosivePower = explosivePower * tinCompensatedBulletSpeed;
+    		float blastPower = explosivePower * tinCompensatedBulletSpeed;
     	
     	Vector3 explosionPos = transform.position;
         Collider[] colliders = Physics.OverlapSphere(explosionPos,CanExplodeRadius);
@@ -902,7 +908,7 @@ public class targetCollisionHeavy : MonoBehaviour {
         {
             if (hit && hit.GetComponent<Rigidbody>())
                 hit.GetComponent<Rigidbody>().
-                AddExplosionForce(explosivePower, explosionPos, explosiveRadius, explosiveUpwards);
+                AddExplosionForce(blastPower, explosionPos, explosiveRadius, explosiveUpwards);
         }
         
     }

@@ -103,9 +103,8 @@ public void bulletPathCurve(Vector3 targetPnew, Vector3 targetPnewIn, Vector3 ta
 				Vector3 tPosOut = targetPout; tPosOut.z = (tinDist/1.5f) + (0.5f); targetPout = tPosOut;
 
 				Vector3 tPosinEnd = targetTargetPnewEnd; tPosinEnd.z = (targetTempInEnd); targetTargetPnewEnd = tPosinEnd;
-				// The out-end handle takes targetTempInEnd, the in-end z, so both end handles
-				// share one depth.
-				Vector3 tPosoutEnd = targetTargetPnewOutEnd; tPosoutEnd.z = (targetTempInEnd); targetTargetPnewOutEnd = tPosoutEnd;
+				// Each end handle keeps the depth it was given.
+				Vector3 tPosoutEnd = targetTargetPnewOutEnd; tPosoutEnd.z = (targetTempOutEnd); targetTargetPnewOutEnd = tPosoutEnd;
 				
 				Mshape.SetKnot(0, 2, targetP, targetPin, targetPout);
 				// Knot 1 sits at one eighth of the tin distance on the centre line, with handles

@@ -74,15 +74,15 @@ public class targetSpotHitOneWay : MonoBehaviour {
 			}
 			
 
-		}
-		
 
-		// This runs for any collider that hits, bullet or not, and plays the sound for it too.
-		Destroy(other.gameObject);
+			// Only a bullet is removed and sounds the hit. The spot is already inactive, so the
+			// sound plays at its position rather than from its own source.
+			Destroy(other.gameObject);
 
-		if(targetHitSound != null)
-		{
-			GetComponent<AudioSource>().PlayOneShot(targetHitSound);
+			if(targetHitSound != null)
+			{
+				AudioSource.PlayClipAtPoint(targetHitSound, transform.position);
+			}
 		}
 
 	}

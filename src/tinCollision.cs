@@ -122,12 +122,12 @@ private Transform sparks;
 	
 		/// <summary>
 		/// Both are impulses, so the effect is the same whatever the frame rate. Torque is applied
-		/// in the tin's own local axes.
+		/// in world axes, the axes of the contact normal it is built from.
 		/// </summary>
 		void tinForce(Vector3 upForce, Vector3 spForce) {
 		
 			GetComponent<Rigidbody>().AddForce(upForce, ForceMode.Impulse);
-			GetComponent<Rigidbody>().AddRelativeTorque(spForce, ForceMode.Impulse);
+			GetComponent<Rigidbody>().AddTorque(spForce, ForceMode.Impulse);
 		}
 		
 	void playSoundGroundHit() {

@@ -105,8 +105,6 @@ namespace UnityEngine
             if (angularVelocity.magnitude > maxAngularVelocity) angularVelocity = angularVelocity.normalized * maxAngularVelocity;
         }
 
-        public void AddRelativeTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { AddTorque(transform.TransformDirection(torque), mode); }
-
         public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode = ForceMode.Force)
         {
             AddForce(force, mode);
@@ -322,9 +320,10 @@ namespace UnityEngine
         public float volume = 1f;
         public AudioClip clip;
 
+        /// <summary>A source on an inactive object or disabled plays nothing, as in the engine.</summary>
         public void PlayOneShot(AudioClip clip)
         {
-            if (clip != null) Host.clipsPlayed.Add(clip);
+            if (clip != null && isActiveAndEnabled) Host.clipsPlayed.Add(clip);
         }
 
         public void Play() { PlayOneShot(clip); }
