@@ -70,9 +70,13 @@ public class PropsTests : GameTest
         Obj("targetSpotSpiralTarget").AddComponent<BoxCollider>();
         Transform totem = Obj("totem").transform;
         GameObject eye = Obj("eye");
-        var oneWay = Inactive<targetSpotHitOneWay>("oneWay", t => { t.targetObjectToRotate = totem; t.eye1 = eye; });
+        var oneWay = Inactive<targetSpotHitOneWay>("oneWay", t => { t.targetObjectToRotate = totem; t.eye1 = eye; t.targetHitSound = StageScene.Clip("spotHit"); });
+        GameObject prop = Obj("prop");
+        oneWay.SendMessage("OnCollisionEnter", new Collision(prop, Vector3.zero, Vector3.back));
         oneWay.SendMessage("OnCollisionEnter", new Collision(Bullet(), Vector3.zero, Vector3.back));
+        Host.Frame();
         Assert.False(eye.activeSelf || oneWay.gameObject.activeSelf);
+        Assert.True(prop != null && Played("spotHit"));
         Host.RunFor(3.1f);
         Assert.Equal(90f, totem.localEulerAngles.y, 1);
         Assert.True(eye.activeSelf && oneWay.gameObject.activeSelf);
@@ -437,6 +441,9 @@ public class PropsTests : GameTest
         Assert.Equal(Vector3.right, eye.transform.forward);
         Assert.Equal(Quaternion.identity, flat.transform.rotation);
         Assert.Equal(new Vector3(0, 1, 1).normalized, flying.transform.forward);
+        flying.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        Host.Frame();
+        Assert.Equal(new Vector3(0, 1, 1).normalized, flying.transform.forward);
         Assert.Equal(0f, pointer.transform.rotation.x);
         Assert.Equal(0f, pointer.transform.rotation.y);
         Assert.NotEqual(0f, pointer.transform.rotation.z);
@@ -458,6 +465,16 @@ public class PropsTests : GameTest
         spin.spinningObject.eulerAngles = Vector3.zero;
         Host.Frames(2);
         Assert.True(spin.spinGraphic.angularVelocity < 0.001f);
+        // A wheel that starts turned pushes nothing, and keeps its way past the half turn.
+        var turned = Obj("sensorTarget2").AddComponent<spinSensor>();
+        turned.spinningObject = Obj("wheel2").transform;
+        turned.spinningObject.eulerAngles = new Vector3(0, 0, 170);
+        turned.spinGraphic = Obj("graphic2").AddComponent<Rigidbody2D>();
+        Host.Frame();
+        Assert.Equal(0f, turned.spinGraphic.angularVelocity);
+        turned.spinningObject.eulerAngles = new Vector3(0, 0, 190);
+        Host.Frame();
+        Assert.True(turned.spinGraphic.angularVelocity > 0);
 
         GameObject slider = Obj("slider", new Vector3(2, 3, 0));
         slider.SetActive(false);

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -281,31 +283,65 @@ public class StageTests : GameTest
     public void OnlyTheFirstHitScoresUntilAStaticContactAndNeverAfterTheGround()
     {
         StageScene s = Stage();
-        GameObject tin = s.tins[0];
-        Hit(tin, Body("b1", Vector3.zero, "bulletStandard"));
-        Hit(tin, Body("b2", Vector3.zero, "bulletTwister"));
-        Assert.Equal(50, s.score.overallScore);
-        Hit(tin, Obj("shelf", tag: "static"));
-        Hit(tin, Body("b3", Vector3.zero, "bulletExploding"));
-        Assert.Equal(100, s.score.overallScore);
-        Hit(tin, Obj("floor", tag: "ground"));
-        Hit(tin, Obj("shelf2", tag: "static"));
-        Hit(tin, Body("b4", Vector3.zero, "bulletStandard"));
-        Assert.Equal(100, s.score.overallScore);
+        var tin = s.tins[0].GetComponent<targetCollision>();
+        ScoresByTheRules(s, tin.gameObject, tin.resetTin);
+        // The heavy target keeps the same rules.
+        targetCollisionHeavy heavy = Heavy(s);
+        ScoresByTheRules(s, heavy.gameObject, heavy.resetTin);
+    }
 
-        // The heavy target keeps the same rule.
-        GameObject heavy = Body("heavy", new Vector3(3, 1, 9), "tin");
+    static void ScoresByTheRules(StageScene s, GameObject target, Action<bool> reset)
+    {
+        int score = s.score.overallScore;
+        Hit(target, Body("b1", Vector3.zero, "bulletExploding"));
+        Hit(target, Body("b2", Vector3.zero, "bulletTwister"));
+        Assert.Equal(score + 50, s.score.overallScore);
+        Hit(target, Obj("shelf", tag: "static"));
+        Hit(target, Body("b3", Vector3.zero, "bulletStandard"));
+        Assert.Equal(score + 100, s.score.overallScore);
+        Hit(target, Obj("floor", tag: "ground"));
+        Hit(target, Obj("shelf2", tag: "static"));
+        Hit(target, Body("b4", Vector3.zero, "bulletStandard"));
+        Assert.Equal(score + 100, s.score.overallScore);
+        // A new round starts at rest and scores again.
+        reset(true);
+        Assert.Equal(Vector3.zero, target.GetComponent<Rigidbody>().velocity);
+        Hit(target, Body("b5", Vector3.zero, "bulletStandard"));
+        Assert.Equal(score + 150, s.score.overallScore);
+    }
+
+    static targetCollisionHeavy Heavy(StageScene s, Action<targetCollisionHeavy> setup = null)
+    {
+        GameObject heavy = Body("heavy", new Vector3(0, 1, 9.15f), "tin");
         heavy.SetActive(false);
         var h = heavy.AddComponent<targetCollisionHeavy>();
         h.tinRigidBody = heavy.GetComponent<Rigidbody>();
         h.shotPrefab = h.smokePrefab = h.explosionPrefab = h.ninjaSmokePrefab = s.effectPrefab;
+        setup?.Invoke(h);
         heavy.SetActive(true);
-        Hit(heavy, Body("b5", Vector3.zero, "bulletExploding"));
-        Hit(heavy, Body("b6", Vector3.zero, "bulletStandard"));
-        Assert.Equal(150, s.score.overallScore);
-        Hit(heavy, Obj("shelf3", tag: "static"));
-        Hit(heavy, Body("b7", Vector3.zero, "bulletStandard"));
-        Assert.Equal(200, s.score.overallScore);
+        return h;
+    }
+
+    /// <summary>
+    /// Rounds of split and exploding hits in slow motion, each after a reset: every one scores,
+    /// blows the target and pushes its neighbour the same.
+    /// </summary>
+    static void BlastRounds(StageScene s, GameObject target, Action<bool> reset)
+    {
+        Rigidbody near = s.tins[0].GetComponent<Rigidbody>();
+        s.bulletTime.BulSpeedCurrent = 0.5f;
+        var pushes = new List<float>();
+        foreach (string tag in new[] { "bulletSplit", "bulletSplit", "bulletExploding", "bulletExploding" })
+        {
+            reset(true);
+            near.velocity = Vector3.zero;
+            int score = s.score.overallScore;
+            Hit(target, Body(tag, target.transform.position, tag, 0.05f));
+            Assert.False(target.activeSelf);
+            Assert.Equal(score + 50, s.score.overallScore);
+            pushes.Add(near.velocity.magnitude);
+        }
+        Assert.All(pushes, p => Assert.Equal(pushes[0], p, 3));
     }
 
     [Fact]
@@ -363,6 +399,10 @@ public class StageTests : GameTest
         Assert.True(tin.activeSelf);
         Assert.Equal(rest, tin.transform.position);
         Assert.Equal("tincan", tin.name);
+        BlastRounds(s, tin, tin.GetComponent<targetCollision>().resetTin);
+        tin.SetActive(false);
+        targetCollisionHeavy heavy = Heavy(s, h => { h.explosive = true; h.explosivePower = 10; h.explosiveRadius = 2; h.CanExplodeRadius = 1.2f; });
+        BlastRounds(s, heavy.gameObject, heavy.resetTin);
     }
 
     [Fact]
@@ -733,6 +773,11 @@ public class StageTests : GameTest
         spin.OnTriggerEnter2D(Ring("collider01"));
         Assert.Equal(0f, spin.spinSpeed);
         Assert.Equal(0f, s.characters.sideForceTwister);
+        // The outer ring turns back from 09 to 08, and a step back still lifts the bullet.
+        foreach (int c in new[] { 5, 6, 7, 8, 9, 8 }) spin.OnTriggerEnter2D(Ring("collider0" + c));
+        Assert.Equal(1.5f, spin.spinSpeed);
+        foreach (int c in new[] { 1, 2, 1 }) spin.OnTriggerEnter2D(Ring("collider0" + c));
+        Assert.Equal(0.375f, s.characters.upwardForceTwister);
     }
 
     [Fact]
@@ -758,6 +803,13 @@ public class StageTests : GameTest
         Assert.Equal(0.48f, box.size.y);
         Assert.False(s.characters.ninjaKillBullet);
         Assert.True(Played("wutah"));
+        // Two steps back to exactly five is the slower band, and the bullet dies.
+        foreach (int c in new[] { 4, 3 }) ninja.SendMessage("OnTriggerExit2D", Ring("collider0" + c));
+        ninja.SendMessage("OnTriggerEnter2D", Ring("hit"));
+        Assert.Equal(5f, ninja.spinSpeed);
+        Assert.True(anim.GetBool("vertical01"));
+        Assert.Equal(0.28f, box.size.y);
+        Assert.True(s.characters.ninjaKillBullet);
     }
 
     static T Wall<T>(StageScene s, string name) where T : MonoBehaviour, new()
