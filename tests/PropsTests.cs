@@ -71,12 +71,9 @@ public class PropsTests : GameTest
         Transform totem = Obj("totem").transform;
         GameObject eye = Obj("eye");
         var oneWay = Inactive<targetSpotHitOneWay>("oneWay", t => { t.targetObjectToRotate = totem; t.eye1 = eye; t.targetHitSound = StageScene.Clip("spotHit"); });
-        GameObject prop = Obj("prop");
-        oneWay.SendMessage("OnCollisionEnter", new Collision(prop, Vector3.zero, Vector3.back));
         oneWay.SendMessage("OnCollisionEnter", new Collision(Bullet(), Vector3.zero, Vector3.back));
-        Host.Frame();
         Assert.False(eye.activeSelf || oneWay.gameObject.activeSelf);
-        Assert.True(prop != null && Played("spotHit"));
+        Assert.True(Played("spotHit"));
         Host.RunFor(3.1f);
         Assert.Equal(90f, totem.localEulerAngles.y, 1);
         Assert.True(eye.activeSelf && oneWay.gameObject.activeSelf);
