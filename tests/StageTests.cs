@@ -400,7 +400,6 @@ public class StageTests : GameTest
         Assert.Equal(rest, tin.transform.position);
         Assert.Equal("tincan", tin.name);
         BlastRounds(s, tin, tin.GetComponent<targetCollision>().resetTin);
-        tin.SetActive(false);
         targetCollisionHeavy heavy = Heavy(s, h => { h.explosive = true; h.explosivePower = 10; h.explosiveRadius = 2; h.CanExplodeRadius = 1.2f; });
         BlastRounds(s, heavy.gameObject, heavy.resetTin);
     }
