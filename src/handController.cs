@@ -29,13 +29,13 @@ public class handController : MonoBehaviour {
 	}
 
 	void zombiehandUp (){
-		// Random.Range with ints excludes the upper bound, so num is 1 to 9, and a roll of 3 also
+		// Random.Range with ints excludes the upper bound, so hand is 1 to 9, and a roll of 3 also
 		// plays the zombie sound.
-		int num = Random.Range (1, 10);
-		if(num == 3){
+		int hand = Random.Range (1, 10);
+		if(hand == 3){
 			sManager.zombie ();
 		}
-		print ("Random number is " + num);
+		print ("Random number is " + hand);
 
 		// With every joint broken nothing is raised; without this check the retries below would
 		// recurse forever.
@@ -43,7 +43,7 @@ public class handController : MonoBehaviour {
 			print("all joints broken");
 		}else{
 
-			if(num == 1){
+			if(hand == 1){
 				print("random 1");
 			// When the rolled hand is already broken the method calls itself to roll again, so
 			// recursion depth grows as more joints break.
@@ -53,7 +53,7 @@ public class handController : MonoBehaviour {
 					zombiehandUp();
 				}
 			}
-			if(num == 2){
+			if(hand == 2){
 				if (jointbreak02.canShot == false){
 					hand02.enabled = true;
 					sManager.zombie ();
@@ -61,49 +61,49 @@ public class handController : MonoBehaviour {
 					zombiehandUp();
 				}
 			}
-			if(num == 3){
+			if(hand == 3){
 				if (jointbreak03.canShot == false){
 					hand03.enabled = true;
 				}else{
 					zombiehandUp();
 				}
 			}
-			if(num == 4){
+			if(hand == 4){
 				if (jointbreak04.canShot == false){
 					hand04.enabled = true;
 				}else{
 					zombiehandUp();
 				}
 			}
-			if(num == 5){
+			if(hand == 5){
 				if (jointbreak05.canShot == false){
 					hand05.enabled = true;
 				}else{
 					zombiehandUp();
 				}
 			}
-			if(num == 6){
+			if(hand == 6){
 				if (jointbreak06.canShot == false){
 					hand06.enabled = true;
 				}else{
 					zombiehandUp();
 				}
 			}
-			if(num == 7){
+			if(hand == 7){
 				if (jointbreak07.canShot == false){
 					hand07.enabled = true;
 				}else{
 					zombiehandUp();
 				}
 			}
-			if(num == 8){
+			if(hand == 8){
 				if (jointbreak08.canShot == false){
 					hand08.enabled = true;
 				}else{
 					zombiehandUp();
 				}
 			}
-			if(num == 9){
+			if(hand == 9){
 				print("random 9");
 				if (jointbreak09.canShot == false){
 					hand09.enabled = true;

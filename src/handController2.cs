@@ -34,14 +34,14 @@ public class handController2 : MonoBehaviour {
 	}
 	
 	void zombiehandUp (){
-		// num picks one of hands 1 to 12, and num2 in 1 to 19 plays the sound about once in 19
-		// calls.
-		int num = Random.Range (1, 13);
-		int num2 = Random.Range (1, 20);
-		if(num2 == 3){
+		// hand picks one of hands 1 to 12, and soundRoll, from 1 to 19, plays the sound about once
+		// in 19 calls.
+		int hand = Random.Range (1, 13);
+		int soundRoll = Random.Range (1, 20);
+		if(soundRoll == 3){
 			sManager.zombie ();
 		}
-		print ("Random number is " + num);
+		print ("Random number is " + hand);
 		
 		// All twelve joints must be broken to stop, because every other path ends in another
 		// recursive roll.
@@ -49,7 +49,7 @@ public class handController2 : MonoBehaviour {
 			print("all joints broken");
 		}else{
 			
-			if(num == 1){
+			if(hand == 1){
 				print("random 1");
 				// An already broken hand triggers a reroll, so the run can go deep when only a few
 				// hands remain.
@@ -59,7 +59,7 @@ public class handController2 : MonoBehaviour {
 					zombiehandUp();
 				}
 			}
-			if(num == 2){
+			if(hand == 2){
 				if (jointbreak02.canShot == false){
 					hand02.enabled = true;
 					// Hand 2 also plays the zombie sound whenever it rises.
@@ -68,70 +68,70 @@ public class handController2 : MonoBehaviour {
 					zombiehandUp();
 				}
 			}
-			if(num == 3){
+			if(hand == 3){
 				if (jointbreak03.canShot == false){
 					hand03.enabled = true;
 				}else{
 					zombiehandUp();
 				}
 			}
-			if(num == 4){
+			if(hand == 4){
 				if (jointbreak04.canShot == false){
 					hand04.enabled = true;
 				}else{
 					zombiehandUp();
 				}
 			}
-			if(num == 5){
+			if(hand == 5){
 				if (jointbreak05.canShot == false){
 					hand05.enabled = true;
 				}else{
 					zombiehandUp();
 				}
 			}
-			if(num == 6){
+			if(hand == 6){
 				if (jointbreak06.canShot == false){
 					hand06.enabled = true;
 				}else{
 					zombiehandUp();
 				}
 			}
-			if(num == 7){
+			if(hand == 7){
 				if (jointbreak07.canShot == false){
 					hand07.enabled = true;
 				}else{
 					zombiehandUp();
 				}
 			}
-			if(num == 8){
+			if(hand == 8){
 				if (jointbreak08.canShot == false){
 					hand08.enabled = true;
 				}else{
 					zombiehandUp();
 				}
 			}
-			if(num == 9){
+			if(hand == 9){
 				if (jointbreak09.canShot == false){
 					hand09.enabled = true;
 				}else{
 					zombiehandUp();
 				}
 			}
-			if(num == 10){
+			if(hand == 10){
 				if (jointbreak10.canShot == false){
 					hand10.enabled = true;
 				}else{
 					zombiehandUp();
 				}
 			}
-			if(num == 11){
+			if(hand == 11){
 				if (jointbreak11.canShot == false){
 					hand11.enabled = true;
 				}else{
 					zombiehandUp();
 				}
 			}
-			if(num == 12){
+			if(hand == 12){
 				if (jointbreak12.canShot == false){
 					hand12.enabled = true;
 				}else{

@@ -142,8 +142,8 @@ public class menuControlsMain : MonoBehaviour {
 			
 			// The key looks like "stage3_5star". An unset key matches none of the four values, so
 			// the level-out animation does not start.
-			string str11 = PlayerPrefs.GetString("stage"+lManager.stageNumber+"_"+lManager.levelNumber+"star");
-			if(str11 == "gold"||str11 == "silver"||str11 == "bronze"||str11 == "none"){
+			string stars = PlayerPrefs.GetString("stage"+lManager.stageNumber+"_"+lManager.levelNumber+"star");
+			if(stars == "gold"||stars == "silver"||stars == "bronze"||stars == "none"){
 				menuMain.SetBool("levelOut", true);
 			}
 
@@ -180,8 +180,8 @@ public class menuControlsMain : MonoBehaviour {
 
 		// This uses a different key format from nextLevel, for example "level5StarRating3". A
 		// "none" rating hides the button.
-		string str11 = PlayerPrefs.GetString("level"+lManager.levelNumber+"StarRating"+lManager.stageNumber);
-		if(str11 == "gold"||str11 == "silver"||str11 == "bronze"){
+		string stars = PlayerPrefs.GetString("level"+lManager.levelNumber+"StarRating"+lManager.stageNumber);
+		if(stars == "gold"||stars == "silver"||stars == "bronze"){
 			nextLevelButton.SetActive(true);
 		}else{
 			nextLevelButton.SetActive(false);
@@ -197,8 +197,8 @@ public class menuControlsMain : MonoBehaviour {
 				startPreloader(levelToPreload);
 			}
 			else if(lManager.levelNumber ==12 && lManager.stageNumber <7){
-				int stageTemp = lManager.stageNumber+1;
-				levelToPreload = "stage"+stageTemp+"_1";
+				int nextStage = lManager.stageNumber+1;
+				levelToPreload = "stage"+nextStage+"_1";
 				newLevelLoadImage = true;
 				startPreloader(levelToPreload);
 			}else{
@@ -214,8 +214,8 @@ public class menuControlsMain : MonoBehaviour {
 		}
 	}
 
-	public void startPreloader(string levelToPLoad){
-		StartCoroutine(preloadLevelNow (levelToPLoad));
+	public void startPreloader(string level){
+		StartCoroutine(preloadLevelNow (level));
 	}
 
 	IEnumerator preloadLevelNow(string level){
@@ -259,10 +259,9 @@ public class menuControlsMain : MonoBehaviour {
 	/// Only a stored value of exactly 1 unlocks a level. A missing key reads as 0.
 	/// </summary>
 	public void levelLoadOutro(string LevelToLoadIn){
-		int temp = new int();
-		temp = PlayerPrefs.GetInt(LevelToLoadIn, 0);
-		Debug.Log("level temp = "+temp);
-		if(temp ==1){
+		int unlocked = PlayerPrefs.GetInt(LevelToLoadIn, 0);
+		Debug.Log("level temp = "+unlocked);
+		if(unlocked ==1){
 			print("level can be loaded");
 			menuMain.SetBool("loadLevel", true);
 			levelToLoad = LevelToLoadIn;

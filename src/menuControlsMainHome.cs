@@ -149,8 +149,8 @@ public class menuControlsMainHome : MonoBehaviour {
 
 			// The key looks like "stage3_5star". An unset key does not start the level-out
 			// animation.
-			string str11 = PlayerPrefs.GetString("stage"+lManager.stageNumber+"_"+lManager.levelNumber+"star");
-			if(str11 == "gold"||str11 == "silver"||str11 == "bronze"||str11 == "none"){
+			string stars = PlayerPrefs.GetString("stage"+lManager.stageNumber+"_"+lManager.levelNumber+"star");
+			if(stars == "gold"||stars == "silver"||stars == "bronze"||stars == "none"){
 				menuMain.SetBool("levelOut", true);
 			}
 
@@ -186,8 +186,8 @@ public class menuControlsMainHome : MonoBehaviour {
 	public void showNextLevelButton(){
 
 		// This uses a different key format from nextLevel, for example "level5StarRating3".
-		string str11 = PlayerPrefs.GetString("level"+lManager.levelNumber+"StarRating"+lManager.stageNumber);
-		if(str11 == "gold"||str11 == "silver"||str11 == "bronze"){
+		string stars = PlayerPrefs.GetString("level"+lManager.levelNumber+"StarRating"+lManager.stageNumber);
+		if(stars == "gold"||stars == "silver"||stars == "bronze"){
 			nextLevelButton.SetActive(true);
 		}else{
 			nextLevelButton.SetActive(false);
@@ -200,8 +200,8 @@ public class menuControlsMainHome : MonoBehaviour {
 			// Any level 12 goes straight to the next stage with no upper limit, for example stage
 			// 9 gives "stage10_1". The scene loads at once, with no preloader.
 			if(lManager.levelNumber ==12){
-				int stageTemp = lManager.stageNumber+1;
-				Application.LoadLevel("stage"+stageTemp+"_1");
+				int nextStage = lManager.stageNumber+1;
+				Application.LoadLevel("stage"+nextStage+"_1");
 			}else{
 				Application.LoadLevel("stage"+lManager.stageNumber+"_"+(lManager.levelNumber+1));
 			}
@@ -220,10 +220,9 @@ public class menuControlsMainHome : MonoBehaviour {
 	/// Only a stored value of exactly 1 unlocks a level. A missing key reads as 0.
 	/// </summary>
 	public void levelLoadOutro(string LevelToLoadIn){
-		int temp = new int();
-		temp = PlayerPrefs.GetInt(LevelToLoadIn, 0);
-		Debug.Log("level temp = "+temp);
-		if(temp ==1){
+		int unlocked = PlayerPrefs.GetInt(LevelToLoadIn, 0);
+		Debug.Log("level temp = "+unlocked);
+		if(unlocked ==1){
 			print("level can be loaded");
 			menuMain.SetBool("loadLevel", true);
 			levelToLoad = LevelToLoadIn;

@@ -3,7 +3,6 @@ using System.Collections;
 
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using System;
 
 
 /// <summary>
@@ -309,9 +308,9 @@ public class menuControlsMain_home : MonoBehaviour
 	{
 		// Uses a different key pattern from nextLevel: "level{level}StarRating{stage}", e.g.
 		// "level5StarRating2". "none" does not count here.
-		String temp = PlayerPrefs.GetString ("level" + lManager.levelNumber + "StarRating" + lManager.stageNumber);
+		string stars = PlayerPrefs.GetString ("level" + lManager.levelNumber + "StarRating" + lManager.stageNumber);
 
-		if (temp == "gold" || temp == "silver" || temp == "bronze")
+		if (stars == "gold" || stars == "silver" || stars == "bronze")
 		{
 			nextLevelButton.SetActive (true);
 		} else
@@ -329,8 +328,8 @@ public class menuControlsMain_home : MonoBehaviour
 			// stage 3 level 5 loads "stage3_6".
 			if (lManager.levelNumber == 12) 
 			{
-				int temp = lManager.stageNumber + 1;
-				Application.LoadLevel ("stage" + temp + "_" + 1);
+				int nextStage = lManager.stageNumber + 1;
+				Application.LoadLevel ("stage" + nextStage + "_" + 1);
 			} else
 			{
 				Application.LoadLevel ("stage" + lManager.stageNumber + "_" + (lManager.levelNumber + 1));
@@ -354,9 +353,9 @@ public class menuControlsMain_home : MonoBehaviour
 		
 		// A level counts as unlocked only when its PlayerPrefs int is exactly 1; missing keys read
 		// as 0.
-		int temp = PlayerPrefs.GetInt(LevelToLoadIn, 0);
-		print ("level temp = " + temp);
-		if (temp == 1)
+		int unlocked = PlayerPrefs.GetInt(LevelToLoadIn, 0);
+		print ("level temp = " + unlocked);
+		if (unlocked == 1)
 		{
 			print ("level can be loaded");
 			menuMain.SetBool ("loadLevel", true);
@@ -379,8 +378,8 @@ public class menuControlsMain_home : MonoBehaviour
 	public void levelLoadOutro2(string LevelToLoadIn)
 	{
 
-		int temp = PlayerPrefs.GetInt(LevelToLoadIn, 0);
-		print ("level temp = " + temp);
+		int unlocked = PlayerPrefs.GetInt(LevelToLoadIn, 0);
+		print ("level temp = " + unlocked);
 
 		stageImageIntro1.SetActive(false);
 		stageImageIntro2.SetActive (false);
@@ -389,7 +388,7 @@ public class menuControlsMain_home : MonoBehaviour
 		stageImageIntro5.SetActive (false);
 		stageImageIntro6.SetActive (false);
 
-		if (temp == 1)
+		if (unlocked == 1)
 		{
 			print ("level can be loaded");
 			menuMain.SetBool ("loadLevel", true);
@@ -412,9 +411,9 @@ public class menuControlsMain_home : MonoBehaviour
 	public void levelLoadOutro3(string LevelToLoadIn)
 	{
 
-		int temp = PlayerPrefs.GetInt(LevelToLoadIn, 0);
+		int unlocked = PlayerPrefs.GetInt(LevelToLoadIn, 0);
 
-		if (temp == 1)
+		if (unlocked == 1)
 		{
 			print ("level can be loaded");
 			menuMain.SetBool ("loadLevel", true);
@@ -436,9 +435,9 @@ public class menuControlsMain_home : MonoBehaviour
 	public void levelLoadOutro4(string LevelToLoadIn)
 	{
 
-		int temp = PlayerPrefs.GetInt(LevelToLoadIn, 0);
+		int unlocked = PlayerPrefs.GetInt(LevelToLoadIn, 0);
 
-		if (temp == 1)
+		if (unlocked == 1)
 		{
 			print ("level can be loaded");
 			menuMain.SetBool ("loadLevel", true);
@@ -460,9 +459,9 @@ public class menuControlsMain_home : MonoBehaviour
 	public void levelLoadOutro5(string LevelToLoadIn)
 	{
 
-		int temp = PlayerPrefs.GetInt(LevelToLoadIn, 0);
+		int unlocked = PlayerPrefs.GetInt(LevelToLoadIn, 0);
 
-		if (temp == 1)
+		if (unlocked == 1)
 		{
 			print ("level can be loaded");
 			menuMain.SetBool ("loadLevel", true);
@@ -484,9 +483,9 @@ public class menuControlsMain_home : MonoBehaviour
 	public void levelLoadOutro6(string LevelToLoadIn)
 	{
 
-		int temp = PlayerPrefs.GetInt(LevelToLoadIn, 0);
+		int unlocked = PlayerPrefs.GetInt(LevelToLoadIn, 0);
 
-		if (temp == 1)
+		if (unlocked == 1)
 		{
 			print ("level can be loaded");
 			menuMain.SetBool ("loadLevel", true);
@@ -525,8 +524,8 @@ public class menuControlsMain_home : MonoBehaviour
 			stageImageIntro6.SetActive (false);
 
 			// Stage 1 defaults to 1, so it is playable on a fresh install with no saved prefs.
-			int temp = PlayerPrefs.GetInt (leveltoLoad, 1);
-			if (temp == 1) {
+			int unlocked = PlayerPrefs.GetInt (leveltoLoad, 1);
+			if (unlocked == 1) {
 				menuMain.SetBool ("loadLevel", true);
 				levelToLoad = leveltoLoad;
 			} else {
@@ -545,8 +544,8 @@ public class menuControlsMain_home : MonoBehaviour
 			stageImageIntro5.SetActive (false);
 			stageImageIntro6.SetActive (false);
 
-			int temp = PlayerPrefs.GetInt (leveltoLoad, 0);
-			if (temp == 1) {
+			int unlocked = PlayerPrefs.GetInt (leveltoLoad, 0);
+			if (unlocked == 1) {
 				menuMain.SetBool ("loadLevel", true);
 				levelToLoad = leveltoLoad;
 				// Clears the lock icon one below the stage: loading stage 2 hides lock1, stage 6
@@ -567,8 +566,8 @@ public class menuControlsMain_home : MonoBehaviour
 			stageImageIntro5.SetActive (false);
 			stageImageIntro6.SetActive (false);
 
-			int temp = PlayerPrefs.GetInt (leveltoLoad, 0);
-			if (temp == 1) {
+			int unlocked = PlayerPrefs.GetInt (leveltoLoad, 0);
+			if (unlocked == 1) {
 				menuMain.SetBool ("loadLevel", true);
 				levelToLoad = leveltoLoad;
 				lock2.SetActive (false);
@@ -587,8 +586,8 @@ public class menuControlsMain_home : MonoBehaviour
 			stageImageIntro5.SetActive (false);
 			stageImageIntro6.SetActive (false);
 
-			int temp = PlayerPrefs.GetInt (leveltoLoad, 0);
-			if (temp == 1) {
+			int unlocked = PlayerPrefs.GetInt (leveltoLoad, 0);
+			if (unlocked == 1) {
 				menuMain.SetBool ("loadLevel", true);
 				levelToLoad = leveltoLoad;
 				lock3.SetActive (false);
@@ -607,8 +606,8 @@ public class menuControlsMain_home : MonoBehaviour
 			stageImageIntro5.SetActive (true);
 			stageImageIntro6.SetActive (false);
 
-			int temp = PlayerPrefs.GetInt (leveltoLoad, 0);
-			if (temp == 1) {
+			int unlocked = PlayerPrefs.GetInt (leveltoLoad, 0);
+			if (unlocked == 1) {
 				menuMain.SetBool ("loadLevel", true);
 				levelToLoad = leveltoLoad;
 				lock4.SetActive (false);
@@ -627,8 +626,8 @@ public class menuControlsMain_home : MonoBehaviour
 			stageImageIntro5.SetActive (false);
 			stageImageIntro6.SetActive (true);
 
-			int temp = PlayerPrefs.GetInt (leveltoLoad, 0);
-			if (temp == 1) {
+			int unlocked = PlayerPrefs.GetInt (leveltoLoad, 0);
+			if (unlocked == 1) {
 				menuMain.SetBool ("loadLevel", true);
 				levelToLoad = leveltoLoad;
 				lock5.SetActive (false);
@@ -672,9 +671,9 @@ public class menuControlsMain_home : MonoBehaviour
 		startPreloader(levelToLoad);
 	}
 
-	public void startPreloader(string levelToPLoad)
+	public void startPreloader(string level)
 	{
-		StartCoroutine (preloadLevelNow(levelToPLoad));
+		StartCoroutine (preloadLevelNow(level));
 	}
 
 	/// <summary>

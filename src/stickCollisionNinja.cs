@@ -57,15 +57,15 @@ public class stickCollisionNinja : MonoBehaviour
         //*******************ANIMATION
         //******REQUIRES COLLIDER FROM SAME NINJA THAT IS HIT AS THIS SCRIPT!!!!!!
         //grabs the collider of character
-        int variable = bManager.bulletsFired - 1;
-        if (GameObject.Find("bullet"+ variable+"/bulletNinja/ninjaCharacter") != null)
+        int currentBullet = bManager.bulletsFired - 1;
+        if (GameObject.Find("bullet"+ currentBullet+"/bulletNinja/ninjaCharacter") != null)
         {
-            twistChar = GameObject.Find("bullet" + variable + "/bulletNinja/ninjaCharacter").GetComponent<BoxCollider>();
+            twistChar = GameObject.Find("bullet" + currentBullet + "/bulletNinja/ninjaCharacter").GetComponent<BoxCollider>();
 
         }
-        if (GameObject.Find("bullet" + variable + "/bulletNinja/ninjaCharacter/bulletOnly_shinobean") != null)
+        if (GameObject.Find("bullet" + currentBullet + "/bulletNinja/ninjaCharacter/bulletOnly_shinobean") != null)
         {
-            ninjaAnimation = GameObject.Find("bullet" + variable + "/bulletNinja/ninjaCharacter/bulletOnly_shinobean").GetComponent<Animator>();
+            ninjaAnimation = GameObject.Find("bullet" + currentBullet + "/bulletNinja/ninjaCharacter/bulletOnly_shinobean").GetComponent<Animator>();
               
 
             //***************EXTRAS
