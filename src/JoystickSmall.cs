@@ -14,7 +14,7 @@ public class JoystickSmall : MonoBehaviour, IDragHandler, IPointerUpHandler {
 	}
 
 	public void OnDrag (PointerEventData eventData) {
-		bManager.joyPos = (Vector3)(eventData.position - (Vector2)transform.position);
+		bManager.joyPos = eventData.position - (Vector2)transform.position;
 	}
 
 	public void OnPointerUp (PointerEventData eventData) {

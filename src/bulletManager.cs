@@ -266,7 +266,7 @@ public class bulletManager : MonoBehaviour
 
             Transform selected = bulletsPrefabs[bulletType];
 
-            Transform bulletTemp = Instantiate(selected, bulletParent.position, bulletParent.rotation) as Transform;
+            Transform bulletTemp = Instantiate(selected, bulletParent.position, bulletParent.rotation);
 
             // The name "bullet" plus the count is how the steering, reload and bullet-time code
             // later find this bullet with GameObject.Find, so it must match their name strings.
@@ -525,7 +525,7 @@ public class bulletManager : MonoBehaviour
             currentBullet = bulletsButtonPrefabs[0].name;
             bulletPositions[i] = bulletPositionMarkers[i].position;
 
-            Transform button = Instantiate(bulletsButtonPrefabs[i], bulletPositions[i], bulletPositionMarkers[i].rotation) as Transform;
+            Transform button = Instantiate(bulletsButtonPrefabs[i], bulletPositions[i], bulletPositionMarkers[i].rotation);
 
             button.name = "bulletBut" + i;
             button.gameObject.SetActive(true);
@@ -606,38 +606,32 @@ public class bulletManager : MonoBehaviour
 
         if (GameObject.Find("bulletBut0") != null)
         {
-            GameObject bObject = GameObject.Find("bulletBut0");
-            Destroy(bObject);
+            Destroy(GameObject.Find("bulletBut0"));
         }
 
         if (GameObject.Find("bulletBut1") != null)
         {
-            GameObject bObject1 = GameObject.Find("bulletBut1");
-            Destroy(bObject1);
+            Destroy(GameObject.Find("bulletBut1"));
         }
 
         if (GameObject.Find("bulletBut2") != null)
         {
-            GameObject bObject2 = GameObject.Find("bulletBut2");
-            Destroy(bObject2);
+            Destroy(GameObject.Find("bulletBut2"));
         }
 
         if (GameObject.Find("bulletBut3") != null)
         {
-            GameObject bObject3 = GameObject.Find("bulletBut3");
-            Destroy(bObject3);
+            Destroy(GameObject.Find("bulletBut3"));
         }
 
         if (GameObject.Find("bulletBut4") != null)
         {
-            GameObject bObject4 = GameObject.Find("bulletBut4");
-            Destroy(bObject4);
+            Destroy(GameObject.Find("bulletBut4"));
         }
 
         if (GameObject.Find("bulletBut5") != null)
         {
-            GameObject bObject5 = GameObject.Find("bulletBut5");
-            Destroy(bObject5);
+            Destroy(GameObject.Find("bulletBut5"));
         }
     }
 

@@ -50,14 +50,14 @@ public class gunSpeed : MonoBehaviour {
 			gunParentRenderer.enabled = false;
 			chamberParentRenderer.enabled = false;
 
-			GameObject gunAchieve = Instantiate (goldGun, gunParent.transform.position, gunParent.transform.rotation)as GameObject;
+			GameObject gunAchieve = Instantiate (goldGun, gunParent.transform.position, gunParent.transform.rotation);
 
 			// The chamber copy is moved 0.15 up z and 0.235 up y from the chamber position, so a
 			// chamber at (0,1,2) spawns at (0,1.235,2.15).
 			Vector3 temppos = chamberParent.transform.position;
 			temppos.z = temppos.z + 0.15f;
 			temppos.y = temppos.y + 0.235f;
-			GameObject chamAchieve = Instantiate (goldChamber, temppos, chamberParent.transform.rotation)as GameObject;
+			GameObject chamAchieve = Instantiate (goldChamber, temppos, chamberParent.transform.rotation);
 			gunAchieve.transform.parent = gunParentAttached;
 			chamAchieve.transform.parent = chamberParentAttached;
 			bManager.barrelSpinSpeed = barrelSpeedGold;
@@ -69,12 +69,12 @@ public class gunSpeed : MonoBehaviour {
 			gunParentRenderer.enabled = false;
 			chamberParentRenderer.enabled = false;
 			
-			GameObject gunAchieve = Instantiate (silverGun, gunParent.transform.position, gunParent.transform.rotation)as GameObject;
+			GameObject gunAchieve = Instantiate (silverGun, gunParent.transform.position, gunParent.transform.rotation);
 			
 			Vector3 temppos = chamberParent.transform.position;
 			temppos.z = temppos.z + 0.15f;
 			temppos.y = temppos.y + 0.235f;
-			GameObject chamAchieve = Instantiate (silverChamber, temppos, chamberParent.transform.rotation)as GameObject;
+			GameObject chamAchieve = Instantiate (silverChamber, temppos, chamberParent.transform.rotation);
 			gunAchieve.transform.parent = gunParentAttached;
 			chamAchieve.transform.parent = chamberParentAttached;
 			bManager.barrelSpinSpeed = barrelSpeedSilver;
@@ -84,12 +84,12 @@ public class gunSpeed : MonoBehaviour {
 			gunParentRenderer.enabled = false;
 			chamberParentRenderer.enabled = false;
 
-			GameObject gunAchieve = Instantiate (bronzeGun, gunParent.transform.position, gunParent.transform.rotation)as GameObject;
+			GameObject gunAchieve = Instantiate (bronzeGun, gunParent.transform.position, gunParent.transform.rotation);
 
 			Vector3 temppos = chamberParent.transform.position;
 			temppos.z = temppos.z + 0.15f;
 			temppos.y = temppos.y + 0.235f;
-			GameObject chamAchieve = Instantiate (bronzeChamber, temppos, chamberParent.transform.rotation)as GameObject;
+			GameObject chamAchieve = Instantiate (bronzeChamber, temppos, chamberParent.transform.rotation);
 			gunAchieve.transform.parent = gunParentAttached;
 			chamAchieve.transform.parent = chamberParentAttached;
 			bManager.barrelSpinSpeed = barrelSpeedBronze;

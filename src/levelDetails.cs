@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System;
 
 public class levelDetails : MonoBehaviour {
 
@@ -36,8 +35,7 @@ public class levelDetails : MonoBehaviour {
         roundNameText.text = roundName; // The round name
         
         // Get key reference from playerprefs for check on star rating and lock status.
-        string st = "stage" +stageNumber+ "_" +roundNumber;
-        int lockCheck = PlayerPrefs.GetInt(st);
+        int lockCheck = PlayerPrefs.GetInt("stage" +stageNumber+ "_" +roundNumber);
         string starCheck = PlayerPrefs.GetString("stage" +stageNumber+ "_" +roundNumber+ "star");
 
         if (lockCheck == 1)
@@ -71,7 +69,7 @@ public class levelDetails : MonoBehaviour {
             IMG.sprite = locked;
 
             // Hide the round number on locked levels
-            roundNumberText.text = String.Empty;
+            roundNumberText.text = string.Empty;
         }
 
 

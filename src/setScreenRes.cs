@@ -31,11 +31,8 @@ public void loadGame () {
 		float newResW = Mathf.Round(nativeWidth / savedResolutionReduction);
 		float newResH = Mathf.Round(nativeHeight / savedResolutionReduction);
 		
-		int newResWint = (int)newResW;
-		int newResHint = (int)newResH;
-		
 		// The size is applied with the third argument, fullscreen, set to true.
-		Screen.SetResolution(newResWint, newResHint, true);
+		Screen.SetResolution((int)newResW, (int)newResH, true);
 		
 	}
 	

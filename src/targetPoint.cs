@@ -97,14 +97,14 @@ public void bulletPathCurve(Vector3 targetPnew, Vector3 targetPnewIn, Vector3 ta
 			tinDist = bManager.TARGETDistance;
 				
 				//// TARGET DISTANCE
-				Vector3 tPos = targetP; tPos.z = tinDist/1.5f; targetP = tPos;
+				targetP.z = tinDist/1.5f;
 				
-				Vector3 tPosin = targetPin; tPosin.z = (tinDist/1.5f) - (tinDist/4f); targetPin = tPosin;
-				Vector3 tPosOut = targetPout; tPosOut.z = (tinDist/1.5f) + (0.5f); targetPout = tPosOut;
+				targetPin.z = (tinDist/1.5f) - (tinDist/4f);
+				targetPout.z = (tinDist/1.5f) + 0.5f;
 
-				Vector3 tPosinEnd = targetTargetPnewEnd; tPosinEnd.z = (targetTempInEnd); targetTargetPnewEnd = tPosinEnd;
+				targetTargetPnewEnd.z = targetTempInEnd;
 				// Each end handle keeps the depth it was given.
-				Vector3 tPosoutEnd = targetTargetPnewOutEnd; tPosoutEnd.z = (targetTempOutEnd); targetTargetPnewOutEnd = tPosoutEnd;
+				targetTargetPnewOutEnd.z = targetTempOutEnd;
 				
 				Mshape.SetKnot(0, 2, targetP, targetPin, targetPout);
 				// Knot 1 sits at one eighth of the tin distance on the centre line, with handles
