@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 27 to 31: the main menu, settings and Google Play.</summary>
+/// <summary>The main menu, settings and Google Play.</summary>
 public class MenuTests : GameTest
 {
     GameObject controller;
@@ -34,7 +34,6 @@ public class MenuTests : GameTest
         });
     }
 
-    // Job 27
     [Fact]
     public void MenuNavigationKeepsOneMenuOnAndPicksTheSceneByAspect()
     {
@@ -103,7 +102,6 @@ public class MenuTests : GameTest
         Assert.Equal(0f, menu.speed);
     }
 
-    // Job 28
     [Fact]
     public void StageLocksOpenOnTheLastLevelsRatingAndOneBarrelShows()
     {
@@ -139,7 +137,6 @@ public class MenuTests : GameTest
         return d;
     }
 
-    // Job 29
     [Fact]
     public void LevelSelectShowsStarsAndLocksAndLoadsOnlyUnlockedLevels()
     {
@@ -192,7 +189,6 @@ public class MenuTests : GameTest
         Assert.False(home.lock2.activeSelf);
     }
 
-    // Job 30
     [Fact]
     public void QualityChoicesAreSavedAndAppliedAtTheNextStart()
     {
@@ -299,7 +295,6 @@ public class MenuTests : GameTest
         Assert.False(PlayerPrefs.HasKey("guideSetting"));
     }
 
-    // Job 31
     [Fact]
     public void SigningInAndOutSwapsTheButtonsAndSavesTheState()
     {

@@ -4,14 +4,13 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
-/// <summary>Jobs 17 to 26: stage props, helpers and the in-game menu.</summary>
+/// <summary>Stage props, helpers and the in-game menu.</summary>
 public class PropsTests : GameTest
 {
     static Animator Anim(string name) { return Obj(name).AddComponent<Animator>(); }
 
     static GameObject Bullet() { return Body("bullet", new Vector3(30, 0, 0), "bulletStandard", 0.05f); }
 
-    // Job 17
     [Fact]
     public void ATargetSpotSwingsAwayAndBackAfterTheDelay()
     {
@@ -89,7 +88,6 @@ public class PropsTests : GameTest
         Assert.True(gateSpot.enabled && gate.tsHit.gameObject.activeSelf);
     }
 
-    // Job 18
     [Fact]
     public void TheSightMovesToATinAheadAndTurnsRed()
     {
@@ -112,7 +110,6 @@ public class PropsTests : GameTest
         }
     }
 
-    // Job 19
     [Fact]
     public void ABulletLeavesOneHoleOnAStaticSurfaceAndAClickProjectsADecal()
     {
@@ -153,7 +150,6 @@ public class PropsTests : GameTest
         return (anims, joints);
     }
 
-    // Job 20
     [Fact]
     public void ZombieHandsRiseAfterSixSecondsSkippingBrokenOnes()
     {
@@ -178,7 +174,6 @@ public class PropsTests : GameTest
         Assert.Single(hands2, h => h.enabled);
     }
 
-    // Job 21
     [Fact]
     public void BrokenJointsFreeTheirPartsAndCountDown()
     {
@@ -237,7 +232,6 @@ public class PropsTests : GameTest
         Assert.Equal(1, detector.dynamiteCounted);
     }
 
-    // Job 22
     [Fact]
     public void TheCartSlowsInTheChangerAndItsSignalsFire()
     {
@@ -272,7 +266,6 @@ public class PropsTests : GameTest
         Assert.True(Played("signalArm") && Played("ringBonus"));
     }
 
-    // Job 23
     [Fact]
     public void TheOctopusMovesAndPlaysItsCues()
     {
@@ -323,7 +316,6 @@ public class PropsTests : GameTest
         Assert.True(Played("tentacleLargeSplashSFX1") && Played("tentacleLargeSplashSFX2"));
     }
 
-    // Job 24
     [Fact]
     public void PauseKeepsTheSpeedAndNextLevelPreloadsTheNextScene()
     {
@@ -399,7 +391,6 @@ public class PropsTests : GameTest
         Assert.Equal("mainMenu_v1", Application.loadedLevelName);
     }
 
-    // Job 25
     [Fact]
     public void AimingHelpersFollowTheirTargets()
     {
@@ -514,7 +505,6 @@ public class PropsTests : GameTest
         Assert.Equal(17f, ship.transform.position.x, 1);
     }
 
-    // Job 26
     [Fact]
     public void UiHelpersHideFadeAndRemove()
     {

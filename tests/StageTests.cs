@@ -6,10 +6,9 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 16: the stage, played through the scene the example builds.</summary>
+/// <summary>The stage, played through the scene the example builds.</summary>
 public class StageTests : GameTest
 {
-    // Job 1
     [Fact]
     public void StartingALevelLoadsTheChamberAndStartsTheClock()
     {
@@ -50,7 +49,6 @@ public class StageTests : GameTest
         return gun;
     }
 
-    // Job 2
     [Fact]
     public void GunUpgradeFitsTheBestTierEarned()
     {
@@ -80,7 +78,6 @@ public class StageTests : GameTest
         Assert.Empty(plain.gunParentAttached.Cast<Transform>());
     }
 
-    // Job 3
     [Fact]
     public void FiringClonesTheBulletUnderTheMuzzleAndTheLastOneEndsTheLevel()
     {
@@ -107,7 +104,6 @@ public class StageTests : GameTest
         Assert.Null(GameObject.Find("bullet1"));
     }
 
-    // Job 4
     [Fact]
     public void SlowMotionZoomsSlowsTimeAndEasesBack()
     {
@@ -157,7 +153,6 @@ public class StageTests : GameTest
         b.GetComponent<JoystickSmall>().OnDrag(new PointerEventData { position = (Vector2)b.transform.position + offset });
     }
 
-    // Job 5
     [Fact]
     public void DraggingInSlowMotionBendsTheBulletPath()
     {
@@ -210,7 +205,6 @@ public class StageTests : GameTest
         Assert.Equal(x, path.targetP.x);
     }
 
-    // Job 6
     [Fact]
     public void AnEmptyChamberReloadsWithAFullTurn()
     {
@@ -255,7 +249,6 @@ public class StageTests : GameTest
         Assert.Equal("empty", s.bullets.currentBullet);
     }
 
-    // Job 7
     [Fact]
     public void HittingATinScoresPushesAndFreesIt()
     {
@@ -425,7 +418,6 @@ public class StageTests : GameTest
         Assert.True(Played("groundhit"));
     }
 
-    // Job 8
     [Fact]
     public void TheShownScoreClimbsTwoAFrameAndFallsFive()
     {
@@ -446,7 +438,6 @@ public class StageTests : GameTest
         Assert.Single(Host.clipsPlayed, c => c.name == "scoreComplete");
     }
 
-    // Job 9
     [Fact]
     public void TinsDownAreCountedOnceAndTheLastEndsTheLevel()
     {
@@ -521,7 +512,6 @@ public class StageTests : GameTest
         Assert.Equal("failed", PlayerPrefs.GetString("stage1_1star"));
     }
 
-    // Job 10
     [Fact]
     public void AMidAirShotScoresBonusUntilTheTinTouchesGround()
     {
@@ -550,7 +540,6 @@ public class StageTests : GameTest
         Assert.Equal(500, s.score.overallScore);
     }
 
-    // Job 11
     [Fact]
     public void TheCountdownShowsMinutesThenChecksStoppedItemsAndCountsUp()
     {
@@ -588,7 +577,6 @@ public class StageTests : GameTest
         Assert.True(s.menuGUI.GetComponent<Animator>().GetBool("levelComplete"));
     }
 
-    // Job 12
     [Fact]
     public void EndingALevelRatesSavesUnlocksAndShowsTheRating()
     {
@@ -664,7 +652,6 @@ public class StageTests : GameTest
         return (f, strongman);
     }
 
-    // Job 13
     [Fact]
     public void TheStrongmanMeterSetsForceAndSurvival()
     {
@@ -707,7 +694,6 @@ public class StageTests : GameTest
         Assert.Equal(0.1f, Strength(0.99f), 4);
     }
 
-    // Job 14
     [Fact]
     public void TheExplodingMeterAndTheFuseSetTheBlast()
     {
@@ -749,7 +735,6 @@ public class StageTests : GameTest
         Assert.Equal(0.6f, s.characters.explodeUpwards, 4);
     }
 
-    // Job 15
     [Fact]
     public void TwisterRingsAddSpinOneWayAndTakeItBackTheOther()
     {
@@ -824,7 +809,6 @@ public class StageTests : GameTest
         wall.SendMessage("OnCollisionEnter", new Collision(bullet, point, Vector3.up));
     }
 
-    // Job 16
     [Fact]
     public void GroundTakesBulletsAndExplodingOnesBlastHarderInSlowMotion()
     {
