@@ -49,7 +49,7 @@ public class stickCollisionExplosive : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(fuse, transform.position);
 			flame2.SetActive(true);
 			Destroy(coll);
-			explodeRadius = explodeRadius + 0.1f;;
+			explodeRadius = explodeRadius + 0.1f;
 			explodePower = explodePower + 10;
 			explodeUpwards = explodeUpwards + 0.3f;
 		}
